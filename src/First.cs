@@ -1,10 +1,5 @@
-using AF.Scripts.Helpers;
-using AF.Scripts.Service;
 using AppsFlyerSDK;
 using Facebook.Unity;
-using Story.Helpers;
-using Story.Probuilder;
-using Story.Scripts.Services;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -298,7 +293,8 @@ public class First : MonoBehaviour
             {
                 World.money -= (((int)TotalSecondsAfk.TotalHours)) * World.Salary();
             }
-
+            // The time away is credited now, so the first pass of sec() must not credit it again.
+            PlayerPrefs.SetInt("firstyear", 0);
         }
     }
 
