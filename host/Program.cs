@@ -34,6 +34,7 @@ namespace Host
         {
             Scenes.Register();
             SceneManager.LoadScene("Load");
+            Engine.Frame();
             var lines = new BlockingCollection<string>();
             new Thread(() =>
             {
