@@ -13,7 +13,7 @@ using Xunit;
 sealed class Game
 {
     readonly string folder = Directory.CreateTempSubdirectory("tycoon").FullName;
-    string Prefs => Path.Combine(folder, "prefs.json");
+    public string Prefs => Path.Combine(folder, "prefs.json");
     public string RemoteConfig;
 
     /// <summary>A save as the game writes it: ints, and strings such as "money" and "cv".</summary>

@@ -40,15 +40,22 @@ public class StaffTests
     [Fact]
     public void RewardedAdsGrantAnHourOfRevenueOrAnItemForSeventyPercent()
     {
-        var game = Game.Returning(1000).With("ArgentinaTaxiLvl", 1);
+        var game = Game.Returning(1000000).With("ArgentinaTaxiLvl", 1);
         var output = game.Play("tap AdBut", "show", "tap windowAd/AdOk", "tap AdBut", "show",
-            "tap Mapbut", "tap Argentina", "tap Transport/ImageT/butbui", "wait 1", "tap BuildAd1", "show");
+            "tap Mapbut", "tap Argentina", "tap Transport/ImageT/butbui", "wait 1", "tap BuildAd1", "show",
+            "tap Builds/ImageB/butimpr", "wait 1", "tap BuildAd1", "tap Improve/ImageI/buttrans", "wait 1", "tap Item1/Bot/Upgrade", "wait 1", "tap BuildAd1", "show",
+            "tap buthome", "tap OfficeButton", "tap Skills/Empbut", "wait 1", "tap EmpAd2", "show");
         var shows = output.Text.Split("> show");
         Assert.Contains("windowAd/AdCount: 90.5k", shows[1]);
-        Assert.Equal(new double[] { 91500, 91500, 91500 - 52500 }, output.Money);
+        Assert.Equal(new double[] { 1090500, 1090500, 1090500 - 52500, 1090500 - 52500 - 105000 - 70000, 1090500 - 52500 - 105000 - 70000 - 210000 }, output.Money);
         Assert.DoesNotContain("windowAd/", shows[2]);
         Assert.Contains("Builds/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 1", shows[3]);
+        Assert.Contains("Plus/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 1", shows[4]);
+        Assert.Contains("ScrollEmp/EmpLvl2: 1", shows[5]);
         Assert.Equal("1", game.Saved("ArgentinaBuild1"));
+        Assert.Equal("1", game.Saved("ArgentinaUp1"));
+        Assert.Equal("1", game.Saved("Argentinap11"));
+        Assert.Equal("1", game.Saved("skill2"));
         Assert.NotNull(game.Saved("adyear"));
     }
 
