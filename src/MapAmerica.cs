@@ -340,7 +340,7 @@ public class MapAmerica : MonoBehaviour
 							GameObject.Find("txt6").GetComponent<Text>().text = World.Truck().ToString();
 							GameObject.Find("txt7").GetComponent<Text>().text = "Countries:  " + World.Number;
 							GameObject.Find("txt8").GetComponent<Text>().text = "Revenue/s:  " + World.count.pricetxt(World.Income());
-							GameObject.Find("txt9").GetComponent<Text>().text = "Salary/h:  " + World.count.pricetxt(World.Salary());
+							GameObject.Find("txt9").GetComponent<Text>().text = "Salary/h:  " + World.count.pricetxt(World.txtSalary());
 							GameObject.Find("txt10").GetComponent<Text>().text = "Employees:  " + World.getEmp();
 
 							if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian
@@ -349,7 +349,7 @@ public class MapAmerica : MonoBehaviour
 								GameObject.Find("TopText").GetComponent<Text>().text = "статистика";
 								GameObject.Find("txt7").GetComponent<Text>().text = "Страны:  " + World.Number;
 								GameObject.Find("txt8").GetComponent<Text>().text = "Доход/с:  " + World.count.pricetxt(World.Income());
-								GameObject.Find("txt9").GetComponent<Text>().text = "Зарплата/ч:  " + World.count.pricetxt(World.Salary());
+								GameObject.Find("txt9").GetComponent<Text>().text = "Зарплата/ч:  " + World.count.pricetxt(World.txtSalary());
 								GameObject.Find("txt10").GetComponent<Text>().text = "Сотрудники:  " + World.getEmp();
 							}
 							GameObject.Find("Camera").GetComponent<First>().StartCoroutine("Gui");

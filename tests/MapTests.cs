@@ -76,9 +76,9 @@ public class MapTests
     [Fact]
     public void BackClosesUpgradesThenPanelsThenGoesToStatisticsAndEscapeGoesBack()
     {
-        var output = Game.Returning(100).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "show",
+        var output = Game.Returning(100).With("ArgentinaTaxiLvl", 1).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "show",
             "tap buthome", "show", "tap buthome", "show", "tap buthome", "show",
-            "tap Mapbut", "tap Argentina", "key Escape", "wait 0.2", "show");
+            "tap Mapbut", "tap Argentina", "key Escape", "wait 0.6", "show", "tap Mapbut", "key Escape", "wait 0.2", "show");
         var shows = output.Text.Split("> show");
         Assert.Contains("Plus/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 0", shows[1]);
         Assert.DoesNotContain("Plus/", shows[2]);
@@ -89,5 +89,6 @@ public class MapTests
         Assert.Contains("Fon/txt7: Countries:  1", shows[4]);
         Assert.Contains("TopText: Statistics", shows[5]);
         Assert.DoesNotContain("MapBottom/", shows[5]);
+        Assert.Contains("Fon/txt9: Salary/h:  5.0K", shows[6]);
     }
 }
