@@ -22,11 +22,14 @@ public class MapTests
         Assert.Equal("8.000  employees", few.Shown("NeedCount"));
         Assert.DoesNotContain("windowNeed/", few.Text.Substring(few.Text.LastIndexOf("> show")));
 
-        var many = Game.Returning(100).With("ArgentinaTaxiLvl", 8000).Play("tap Mapbut", "tap but5", "show", "tap but2", "show");
-        var northAmerica = many.Text.Substring(0, many.Text.LastIndexOf("> show"));
-        Assert.Contains("TopText: North America", northAmerica);
-        Assert.Contains("ContentNA/NA/USA [USA]", northAmerica);
-        Assert.Contains("MapBottom/but5 [NA3]", northAmerica);
+        var many = Game.Returning(5000000).With("ArgentinaTaxiLvl", 8000).Play("tap Mapbut", "tap but5", "show", "tap USA", "tap window/Yes", "show", "tap but2", "show");
+        var shows = many.Text.Split("> show");
+        Assert.Contains("TopText: North America", shows[1]);
+        Assert.Contains("ContentNA/NA/USA [USA]", shows[1]);
+        Assert.Contains("ContentNA/NA/Alaska [Alaska]", shows[1]);
+        Assert.Contains("MapBottom/but5 [NA3]", shows[1]);
+        Assert.Contains("ContentNA/NA/USA [USA1]", shows[2]);
+        Assert.Contains("ContentNA/NA/Alaska [Alaska1]", shows[2]);
         Assert.True(many.Lists("MapBottom/but5 [NA2]"));
         Assert.Equal("South America", many.Shown("TopText"));
     }

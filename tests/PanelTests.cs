@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class PanelTests
@@ -8,8 +9,10 @@ public class PanelTests
     public void BuildingsAreGatedByVehiclesAndGetFiveTimesDearer()
     {
         var game = Game.Returning(1000000).With("ArgentinaTaxiLvl", 5);
-        var output = game.Play("tap Mapbut", "tap Argentina", "tap Transport/ImageT/butbui", "wait 1", "show", "tap BuildBuy1", "tap BuildBuy3", "show");
-        var shows = output.Text.Split("> show");
+        var output = game.Play("tap Mapbut", "tap Argentina", "show", "tap Transport/ImageT/butbui", "wait 1", "show", "tap BuildBuy1", "tap BuildBuy3", "show",
+            "tap BuildBuy2", "tap Builds/ImageB/buttrans", "wait 1", "show");
+        var shows = output.Text.Split("> show").Skip(1).ToArray();
+        Assert.Contains("Item2/Lock/RequiredText: Required:platform", shows[0]);
         Assert.Contains("Builds/" + Row + "1/BuildPrice1: 75.0K", shows[1]);
         Assert.Contains("Builds/" + Row + "2/BuildBoost2: electric train revenue: + 5%", shows[1]);
         Assert.Contains("Builds/" + Row + "3/BuildBoost3: Required: 10 electric trains", shows[1]);
@@ -18,9 +21,10 @@ public class PanelTests
         Assert.DoesNotContain("Transport/", shows[1]);
         Assert.Contains("Builds/" + Row + "1/BuildLvl1: 1", shows[2]);
         Assert.Contains("Builds/" + Row + "1/BuildPrice1: 375.0K", shows[2]);
-        Assert.Equal(925000, output.Money[1]);
+        Assert.Equal(925000, output.Money[2]);
         Assert.Equal("1", game.Saved("ArgentinaBuild1"));
         Assert.Equal("0", game.Saved("ArgentinaBuild3"));
+        Assert.Contains("Item2/Top/NameFon/Name: electric train", shows[3]);
     }
 
     [Fact]
