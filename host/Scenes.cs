@@ -50,6 +50,7 @@ namespace Host
             for (var i = 1; i <= 10; i++) Label("txt" + i, Fon);
             var FirstBottom = Make("FirstBottom");
             var firstButtons = new[] { "Mapbut", "AdBut", "Buybut" }.Select(n => Make(n, FirstBottom)).ToList();
+            Labels(FirstBottom, "Rtxt", "Achtxt", "Maptxt", "facetxt", "Adtxt", "Ratetxt", "buytxt");
             var MapBottom = Make("MapBottom", null, false);
             var continentButtons = Enumerable.Range(1, 6).Select(i => Make("but" + i, MapBottom)).ToList();
             var zoom = new[] { "masplus", "masminus", "OfficeButton" }.Select(n => Make(n, MapBottom)).ToList();

@@ -9,7 +9,7 @@ public class PurchaseManager : MonoBehaviour
     public delegate void OnSuccessConsumable(PurchaseEventArgs args);
     public static event OnSuccessConsumable OnPurchaseConsumable;
 
-    internal static bool Pays;
+    internal static bool Pays = false;
     static readonly string[] consumables = { "money_case", "money_bag", "cheap_transport", "extra_revenue", "speed_up", "big_refill" };
 
     public void BuyConsumable(int index)

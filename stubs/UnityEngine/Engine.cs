@@ -16,7 +16,6 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static bool Building;
-        public static readonly List<Exception> Exceptions = new List<Exception>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static readonly List<Invocation> invocations = new List<Invocation>();
@@ -125,7 +124,6 @@ namespace UnityEngine
 
         static void Report(Exception e)
         {
-            Exceptions.Add(e);
             Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
         }
 
