@@ -78,8 +78,9 @@ public abstract class Vehicle
     {
         Lvl++;
         Save();
-        Card().ItemUpdate(Number);
-        Card().sec();
+        var card = Card();
+        card.ItemUpdate(Number);
+        card.sec();
     }
 
     public void DonateAdd()
@@ -111,7 +112,7 @@ public abstract class Vehicle
     public void Check()
     {
         if (Manager) HandBegin();
-        if (!IsActive || (DateTime.Now - begin).TotalSeconds < Duration) return;
+        if (!IsActive || Elapsed < Duration) return;
         if (!Manager)
         {
             World.money += GetIncome();
@@ -119,7 +120,7 @@ public abstract class Vehicle
             PP.SetDate(Key + "Begin", DateTime.MinValue);
             return;
         }
-        var trips = Math.Floor((DateTime.Now - begin).TotalSeconds / Duration);
+        var trips = Math.Floor(Elapsed / Duration);
         World.money += GetIncome() * trips;
         Begin(begin.AddSeconds(trips * Duration));
     }
@@ -127,12 +128,12 @@ public abstract class Vehicle
     public float GetProgress()
     {
         if (!IsActive) return 0f;
-        return (float)Math.Min(1, (DateTime.Now - begin).TotalSeconds / Duration);
+        return (float)Math.Min(1, Elapsed / Duration);
     }
 
     public int GetTimeLeft()
     {
-        return (int)Math.Ceiling(Math.Max(0, Duration - (DateTime.Now - begin).TotalSeconds));
+        return (int)Math.Ceiling(Math.Max(0, Duration - Elapsed));
     }
 
     /// <summary>
@@ -144,6 +145,11 @@ public abstract class Vehicle
         var speed = 1 + Country.Up3 / 100f + World.skill6 / 50f + Country.getPlusSpeed(Number + 1) + (World.buysal != 0 ? 1 : 0);
         Duration = TripSeconds[Number] / speed;
     }
+
+    /// <summary>
+    /// Seconds since the running trip began.
+    /// </summary>
+    private double Elapsed => (DateTime.Now - begin).TotalSeconds;
 
     private void Begin(DateTime start)
     {
