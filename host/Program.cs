@@ -7,7 +7,7 @@
 //   wait SECONDS      frames go on for that long before the next command
 //   pause SECONDS     OnApplicationPause(true), no frames for that long, then OnApplicationPause(false)
 //   show              every active Text, the Images' sprites, the Buttons not interactable, the
-//                     objects scaled (the map's zoom), the money
+//                     objects scaled (the map's zoom) or moved off x = 0 (slides), the money
 //   quit              saves and ends (so does the end of the input)
 using System;
 using System.Collections.Concurrent;
@@ -137,6 +137,8 @@ namespace Host
                 Console.WriteLine(PathOf(button.transform) + " (not interactable)");
             foreach (var scaled in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.localScale.x != 1))
                 Console.WriteLine(PathOf(scaled) + " (scale " + scaled.localScale.x.ToString("0.0", CultureInfo.InvariantCulture) + ")");
+            foreach (var moved in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.position.x != 0))
+                Console.WriteLine(PathOf(moved) + " (x " + moved.position.x.ToString("0.00", CultureInfo.InvariantCulture) + ")");
             Console.WriteLine("money: " + World.money.ToString("0.##", CultureInfo.InvariantCulture));
         }
 

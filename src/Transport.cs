@@ -208,11 +208,10 @@ public class Transport : MonoBehaviour
         float x = -4.0f;
 
         GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position = new Vector3(x, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.y, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.z);
-        // Each of the 16 steps sets x to -4 + 0.25 = -3.75 rather than accumulating, so the panel
-        // stays at -3.75 after the first frame instead of sliding.
+        // Each of the 16 steps moves x on by 0.25, so the panel slides from -4 to 0.
         for (int i = 0; i < 16; i++)
         {
-            GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position = new Vector3(x + 0.25f, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.y, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.z);
+            GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position = new Vector3(x += 0.25f, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.y, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.z);
             yield return new WaitForSeconds(0.015f);
         }
         World.nav = 0;

@@ -47,8 +47,7 @@ public class TransportItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Same panel opening as in Transport: every step sets x to -3.75, so the panel does not move
-    /// gradually.
+    /// Same panel opening as in Transport: the panel slides from x = -4 to 0 in 16 steps.
     /// </summary>
     IEnumerator PlOpen(int y)
     {
@@ -62,7 +61,7 @@ public class TransportItem : MonoBehaviour
         GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position = new Vector3(x, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.y, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.z);
         for (int i = 0; i < 16; i++)
         {
-            GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position = new Vector3(x + 0.25f, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.y, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.z);
+            GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position = new Vector3(x += 0.25f, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.y, GameObject.Find("Camera").GetComponent<First>().Plus.GetComponent<RectTransform>().position.z);
             yield return new WaitForSeconds(0.015f);
         }
         World.nav = 0;

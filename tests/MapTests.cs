@@ -79,11 +79,12 @@ public class MapTests
     [Fact]
     public void BackClosesUpgradesThenPanelsThenGoesToStatisticsAndEscapeGoesBack()
     {
-        var output = Game.Returning(100).With("ArgentinaTaxiLvl", 1).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "show",
+        var output = Game.Returning(100).With("ArgentinaTaxiLvl", 1).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "wait 1", "show",
             "tap buthome", "show", "tap buthome", "show", "tap buthome", "show",
             "tap Mapbut", "tap Argentina", "key Escape", "wait 0.6", "show", "tap Mapbut", "key Escape", "wait 0.2", "show");
         var shows = output.Text.Split("> show");
         Assert.Contains("Plus/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 0", shows[1]);
+        Assert.DoesNotContain("Plus (x", shows[1]);
         Assert.DoesNotContain("Plus/", shows[2]);
         Assert.Contains("TopText: Argentina", shows[2]);
         Assert.Contains("TopText: South America", shows[3]);

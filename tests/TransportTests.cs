@@ -49,7 +49,7 @@ public class TransportTests
     public void OldLayoutBuysByTheButtonsAndOpensUpgradesOfOwnedLines()
     {
         var game = Game.Returning(100000, "Old").With("help", 2);
-        var output = game.Play("tap Mapbut", "tap Argentina", "wait 2", "show", "tap transbuy1", "show", "tap plus1", "show");
+        var output = game.Play("tap Mapbut", "tap Argentina", "wait 2", "show", "tap transbuy1", "show", "tap plus1", "wait 1", "show");
         var shows = output.Text.Split("> show");
         Assert.Contains("HelpTr/HelptxtTr: <color=black>Now it's time to buy your first tram.</color>", shows[1]);
         Assert.Contains("tr1/price1: price:  2.0k", shows[1]);
@@ -60,6 +60,7 @@ public class TransportTests
         Assert.Equal(98000, output.Money[1]);
         Assert.Equal("3", game.Saved("help"));
         Assert.Contains("Plus/Scroll View/Viewport/ContentNA/Build1/BuildPrice1: 100.0K", shows[3]);
+        Assert.DoesNotContain("Plus (x", shows[3]);
     }
 
     [Fact]
