@@ -74,6 +74,20 @@ public class RulesTests
     }
 
     [Fact]
+    public void AnAdThatIsNotReadyGrantsNothing()
+    {
+        var windowAd = new GameObject("windowAd");
+        windowAd.SetActive(false);
+        var adButton = new GameObject("AdBut").AddComponent<FirstBot>();
+        adButton.windowAd = windowAd;
+        var money = World.money;
+        Engine.Send(adButton.gameObject, "OnMouseUpAsButton");
+        Assert.Equal(money, World.money);
+        Assert.False(windowAd.activeSelf);
+        Assert.False(PlayerPrefs.HasKey("adyear"));
+    }
+
+    [Fact]
     public void AControlledLinePaysEveryEndedTripAndGoesOnWhileAnOtherStopsAfterOne()
     {
         PP.SetDate("PastlandTaxiBegin", DateTime.Now.AddSeconds(-9));
