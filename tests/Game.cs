@@ -66,6 +66,9 @@ sealed class Output
     public readonly string Text;
     public Output(string text) { Text = text; }
 
+    /// <summary>The output cut at each "show": [0] comes before the first, [i] is what the i-th printed.</summary>
+    public string[] Shows => Text.Split("> show");
+
     public string Shown(string path) =>
         Lines.LastOrDefault(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")) is string line ? line.Substring(line.IndexOf(path + ": ") + path.Length + 2) : null;
 

@@ -20,10 +20,10 @@ public class MapTests
     {
         var few = Game.Returning(100).With("ArgentinaTaxiLvl", 7999).Play("tap Mapbut", "tap but5", "show", "tap windowNeed/YesNeed", "show");
         Assert.Equal("8.000  employees", few.Shown("NeedCount"));
-        Assert.DoesNotContain("windowNeed/", few.Text.Substring(few.Text.LastIndexOf("> show")));
+        Assert.DoesNotContain("windowNeed/", few.Shows[^1]);
 
         var many = Game.Returning(5000000).With("ArgentinaTaxiLvl", 8000).Play("tap Mapbut", "tap but5", "show", "tap USA", "tap window/Yes", "show", "tap but2", "show");
-        var shows = many.Text.Split("> show");
+        var shows = many.Shows;
         Assert.Contains("TopText: North America", shows[1]);
         Assert.Contains("ContentNA/NA/USA [USA]", shows[1]);
         Assert.Contains("ContentNA/NA/Alaska [Alaska]", shows[1]);
@@ -39,7 +39,7 @@ public class MapTests
     {
         var output = Game.Returning(100).Play("tap Mapbut", "tap masminus", "tap masminus", "tap masminus", "show",
             "tap masminus", "tap masminus", "tap masminus", "tap masminus", "show", "tap masplus", "tap masplus", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("ContentNA (scale 0.7)", shows[1]);
         Assert.Contains("ContentNA (scale 0.5)", shows[2]);
         Assert.Contains("ContentNA (scale 0.7)", shows[3]);
@@ -61,8 +61,8 @@ public class MapTests
         var poor = Game.Returning(100);
         var refused = poor.Play("tap Mapbut", "tap Brazil", "tap window/Yes", "show", "tap window/No", "show");
         Assert.Equal("1", poor.Saved("Number"));
-        Assert.Contains("window/NameCountry: Brazil", refused.Text.Split("> show")[1]);
-        Assert.DoesNotContain("window/", refused.Text.Split("> show")[2]);
+        Assert.Contains("window/NameCountry: Brazil", refused.Shows[1]);
+        Assert.DoesNotContain("window/", refused.Shows[2]);
     }
 
     [Fact]
@@ -82,7 +82,7 @@ public class MapTests
         var output = Game.Returning(100).With("ArgentinaTaxiLvl", 1).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "wait 1", "show",
             "tap buthome", "show", "tap buthome", "show", "tap buthome", "show",
             "tap Mapbut", "tap Argentina", "key Escape", "wait 0.6", "show", "tap Mapbut", "key Escape", "wait 0.2", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("Plus/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 0", shows[1]);
         Assert.DoesNotContain("Plus (x", shows[1]);
         Assert.DoesNotContain("Plus/", shows[2]);

@@ -11,7 +11,7 @@ public class PanelTests
         var game = Game.Returning(1000000).With("ArgentinaTaxiLvl", 5);
         var output = game.Play("tap Mapbut", "tap Argentina", "show", "tap Transport/ImageT/butbui", "wait 1", "show", "tap BuildBuy1", "tap BuildBuy3", "show",
             "tap BuildBuy2", "tap Builds/ImageB/buttrans", "wait 1", "show");
-        var shows = output.Text.Split("> show").Skip(1).ToArray();
+        var shows = output.Shows.Skip(1).ToArray();
         Assert.Contains("Item2/Lock/RequiredText: Required:platform", shows[0]);
         Assert.Contains("Builds/" + Row + "1/BuildPrice1: 75.0K", shows[1]);
         Assert.Contains("Builds/" + Row + "2/BuildBoost2: electric train revenue: + 5%", shows[1]);
@@ -33,7 +33,7 @@ public class PanelTests
         var game = Game.Returning(1000000).With("ArgentinaUp4", 20).With("ArgentinaTaxiLvl", 1);
         var output = game.Play("tap Mapbut", "tap Argentina", "show", "tap Transport/ImageT/butimpr", "wait 1",
             "tap BuildBuy1", "tap BuildBuy3", "tap BuildBuy4", "show", "tap Improve/ImageI/buttrans", "wait 1", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("Item1/Top/ProrgessFon/TimeLeft: 00:04", shows[1]);
         Assert.Contains("Improve/" + Row + "1/BuildPrice1: 750.0K", shows[2]);
         Assert.Contains("Improve/" + Row + "3/BuildPrice3: 1.0M", shows[2]);
@@ -50,7 +50,7 @@ public class PanelTests
     {
         var game = Game.Returning(1000000).With("ArgentinaTaxiLvl", 1);
         var output = game.Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "wait 1", "show", "tap BuildBuy1", "show", "tap buthome", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("Plus/" + Row + "1/BuildPrice1: 100.0K", shows[1]);
         Assert.Contains("Plus/" + Row + "1/BuildBuy1 [buyactive]", shows[1]);
         Assert.Contains("Plus/" + Row + "1/BuildLvl1: 1", shows[2]);
@@ -65,7 +65,7 @@ public class PanelTests
     {
         var output = Game.Returning(100).Play("tap Mapbut", "tap Argentina", "swipe Transport 200 0", "wait 1", "show",
             "tap Improve/ImageI/butbui", "wait 1", "show", "swipe Builds 200 0", "wait 1", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("Improve/ImageI", shows[1]);
         Assert.DoesNotContain("Transport/", shows[1]);
         Assert.Contains("Builds/ImageB", shows[2]);

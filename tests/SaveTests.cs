@@ -11,7 +11,7 @@ public class SaveTests
         var money = played.Money[0];
 
         var output = game.Play("show", "tap Mapbut", "tap Brazil", "show", "tap Item1/Bot/Upgrade", "wait 1", "show", "tap buthome", "tap Transport/ImageT/butbui", "wait 1", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Equal(money, output.Money[0]);
         Assert.Contains("Fon/txt7: Countries:  2", shows[1]);
         Assert.Contains("Fon/txt1: 1", shows[1]);

@@ -9,7 +9,7 @@ public class TransportTests
         var game = Game.Returning(100000);
         var output = game.Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Buy", "tap Item1/Center", "show", "wait 4.5", "show",
             "tap Item1/Bot/Manager", "show", "tap ManagerBuyWindow/Yes", "wait 4.5", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("Item1/Bot/Lvl: number:1", shows[1]);
         Assert.Contains("Item1/Top/ProrgessFon/TimeLeft: 00:04", shows[1]);
         Assert.Contains("Transport/Revtxt: Revenue/s:  25.0$", shows[1]);
@@ -21,7 +21,7 @@ public class TransportTests
         Assert.Equal("1", game.Saved("ArgentinaTaxiManager"));
 
         var poor = Game.Returning(5000).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Buy", "tap Item1/Bot/Manager", "show", "tap ManagerBuyWindow/No", "show");
-        var refused = poor.Text.Split("> show");
+        var refused = poor.Shows;
         Assert.Contains("Item1/Bot/Buy (not interactable)", refused[1]);
         Assert.Contains("ManagerBuyWindow/Yes (not interactable)", refused[1]);
         Assert.Contains("Item1/Bot/Lvl: number:0", refused[1]);
@@ -35,7 +35,7 @@ public class TransportTests
         var game = new Game(new { cv = "New" });
         var output = game.Play("tap Mapbut", "tap Argentina", "tap window/Yes", "tap Argentina", "tap HelpTr/buy", "show",
             "tap HelpTr/center", "wait 6.5", "show", "tap HelpTr/manager", "wait 0.5", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("Item1/Bot/Lvl: number:1", shows[1]);
         Assert.Contains("HelpTr/HelptxtTr: Click on it to hit the road", shows[1]);
         Assert.Contains("HelpTr/HelptxtTr: Now hire a controller. He will send the transport himself", shows[2]);
@@ -50,7 +50,7 @@ public class TransportTests
     {
         var game = Game.Returning(100000, "Old").With("help", 2);
         var output = game.Play("tap Mapbut", "tap Argentina", "wait 2", "show", "tap transbuy1", "show", "tap plus1", "wait 1", "show");
-        var shows = output.Text.Split("> show");
+        var shows = output.Shows;
         Assert.Contains("HelpTr/HelptxtTr: <color=black>Now it's time to buy your first tram.</color>", shows[1]);
         Assert.Contains("tr1/price1: price:  2.0k", shows[1]);
         Assert.Contains("tr2/revenue2: Required:\\nplatform", shows[1]);
