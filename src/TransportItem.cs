@@ -25,6 +25,7 @@ public class TransportItem : MonoBehaviour
 
     public void Buy()
     {
+        if (World.money < World.count.Transports[number].GetPrice()) return;
         World.money -= World.count.Transports[number].GetPrice();
         World.count.Transports[number].Buy();
     }

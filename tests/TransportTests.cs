@@ -20,11 +20,13 @@ public class TransportTests
         Assert.True(output.Lists("Item1/Bot/Manager (not interactable)"));
         Assert.Equal("1", game.Saved("ArgentinaTaxiManager"));
 
-        var poor = Game.Returning(5000).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Buy", "tap Item1/Bot/Manager", "show", "tap ManagerBuyWindow/No", "show");
+        // Upgrade 1 (100000) leaves 5000, and the card's Buy button is still on until its next refresh.
+        var poor = Game.Returning(105000).With("ArgentinaTaxiLvl", 1).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "tap Build1/BuildBuy1",
+            "tap buthome", "tap Item1/Bot/Buy", "tap Item1/Bot/Manager", "wait 1", "show", "tap ManagerBuyWindow/No", "show");
         var refused = poor.Shows;
         Assert.Contains("Item1/Bot/Buy (not interactable)", refused[1]);
         Assert.Contains("ManagerBuyWindow/Yes (not interactable)", refused[1]);
-        Assert.Contains("Item1/Bot/Lvl: number:0", refused[1]);
+        Assert.Contains("Item1/Bot/Lvl: number:1", refused[1]);
         Assert.DoesNotContain("ManagerBuyWindow/", refused[2]);
         Assert.Equal(5000, poor.Money[1]);
     }
