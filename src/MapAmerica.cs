@@ -283,7 +283,8 @@ public class MapAmerica : MonoBehaviour
 	void OnGUI()
 	{
 		// Escape (Android back) follows the same priority order as buthome: Plus panel, then
-		// skills or employees, then manager window, then statistics.
+		// skills or employees, then manager window, then statistics. Every MapAmerica runs this
+		// for the same press, so the branch that handles it sets World.gui to keep the others out.
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			if (MapBottom.activeInHierarchy && GameObject.Find("Camera").GetComponent<First>().Plus.activeInHierarchy)
@@ -291,6 +292,8 @@ public class MapAmerica : MonoBehaviour
 				if (World.gui == 0)
 				{
 					StartCoroutine(PlClose());
+					World.gui = 1;
+					GameObject.Find("Camera").GetComponent<First>().StartCoroutine("Gui");
 				}
 			}
 			else
@@ -300,12 +303,16 @@ public class MapAmerica : MonoBehaviour
 					Skills.SetActive(false);
 					Emp.SetActive(false);
 					GameObject.Find("buthome").GetComponent<Image>().sprite = Home;
+					World.gui = 1;
+					GameObject.Find("Camera").GetComponent<First>().StartCoroutine("Gui");
 				}
 				else
 				{
 					if (GameObject.Find("Camera").GetComponent<AdditionalWindows>().ManagerBuyWindow.activeInHierarchy)
 					{
 						GameObject.Find("Camera").GetComponent<AdditionalWindows>().ManagerBuyWindow.SetActive(false);
+						World.gui = 1;
+						GameObject.Find("Camera").GetComponent<First>().StartCoroutine("Gui");
 					}
 					else
 					{

@@ -95,4 +95,19 @@ public class MapTests
         Assert.DoesNotContain("MapBottom/", shows[5]);
         Assert.Contains("Fon/txt9: Salary/h:  5.0K", shows[6]);
     }
+
+    [Fact]
+    public void EscapeClosesOnePanelAPress()
+    {
+        var output = Game.Returning(100).With("ArgentinaTaxiLvl", 1).Play("tap Mapbut", "tap Argentina", "tap Item1/Bot/Upgrade", "wait 1", "key Escape", "wait 0.6", "show",
+            "tap Item1/Bot/Manager", "key Escape", "wait 0.6", "show", "key Escape", "wait 0.6", "show", "tap Mapbut", "tap OfficeButton", "key Escape", "wait 0.6", "show");
+        var shows = output.Shows;
+        Assert.DoesNotContain("Plus/", shows[1]);
+        Assert.Contains("TopText: Argentina", shows[1]);
+        Assert.DoesNotContain("ManagerBuyWindow/", shows[2]);
+        Assert.Contains("Transport/Revtxt: Revenue/s:  25.0$", shows[2]);
+        Assert.Contains("TopText: Statistics", shows[3]);
+        Assert.DoesNotContain("Skills/", shows[4]);
+        Assert.Contains("MapBottom/buthome [Home]", shows[4]);
+    }
 }
