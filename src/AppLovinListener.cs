@@ -98,14 +98,14 @@ public class AppLovinListener : MonoBehaviour
             {
                 // The price is multiplied by World.k and then taken from money. An unknown number
                 // changes no skill but still refreshes the UI.
-                World.money -= System.Convert.ToInt64(World.getEmpPrice2() * World.k);
+                World.money -= System.Math.Round(World.getEmpPrice2() * World.k);
                 ++World.skill2;
                 PlayerPrefs.SetInt("skill2", World.skill2);
                 PlayerPrefs.Save();
             }
             else if (number == 3)
             {
-                World.money -= System.Convert.ToInt64(World.getEmpPrice3() * World.k);
+                World.money -= System.Math.Round(World.getEmpPrice3() * World.k);
                 ++World.skill3;
                 PlayerPrefs.SetInt("skill3", World.skill3);
                 PlayerPrefs.Save();
@@ -113,7 +113,7 @@ public class AppLovinListener : MonoBehaviour
             }
             else if (number == 4)
             {
-                World.money -= System.Convert.ToInt64(World.getEmpPrice4() * World.k);
+                World.money -= System.Math.Round(World.getEmpPrice4() * World.k);
                 ++World.skill4;
                 PlayerPrefs.SetInt("skill4", World.skill4);
                 PlayerPrefs.Save();
@@ -121,7 +121,7 @@ public class AppLovinListener : MonoBehaviour
             }
             else if (number == 6)
             {
-                World.money -= System.Convert.ToInt64(World.getEmpPrice6() * World.k);
+                World.money -= System.Math.Round(World.getEmpPrice6() * World.k);
                 ++World.skill6;
                 PlayerPrefs.SetInt("skill6", World.skill6);
                 PlayerPrefs.Save();
@@ -137,33 +137,33 @@ public class AppLovinListener : MonoBehaviour
         if (number == 1)
         {
             print("!!!!!!!!!!!!!");
-            World.money -= System.Convert.ToInt64(World.count.getBuildPrice1() * World.k);
+            World.money -= System.Math.Round(World.count.getBuildPrice1() * World.k);
             ++World.count.Build1;
             World.count.SaveBuild();
         }
         else if (number == 2)
         {
-            World.money -= System.Convert.ToInt64(World.count.getBuildPrice2() * World.k);
+            World.money -= System.Math.Round(World.count.getBuildPrice2() * World.k);
             ++World.count.Build2;
             World.count.SaveBuild();
         }
         else if (number == 3)
         {
-            World.money -= System.Convert.ToInt64(World.count.getBuildPrice3() * World.k);
+            World.money -= System.Math.Round(World.count.getBuildPrice3() * World.k);
             ++World.count.Build3;
             World.count.SaveBuild();
 
         }
         else if (number == 4)
         {
-            World.money -= System.Convert.ToInt64(World.count.getBuildPrice4() * World.k);
+            World.money -= System.Math.Round(World.count.getBuildPrice4() * World.k);
             ++World.count.Build4;
             World.count.SaveBuild();
 
         }
         else if (number == 5)
         {
-            World.money -= System.Convert.ToInt64(World.count.getBuildPrice5() * World.k);
+            World.money -= System.Math.Round(World.count.getBuildPrice5() * World.k);
             ++World.count.Build5;
             World.count.SaveBuild();
 
@@ -177,19 +177,19 @@ public class AppLovinListener : MonoBehaviour
     {
         if (number == 1)
         {
-            World.money -= System.Convert.ToInt64(World.count.getImprovePrice1() * World.k);
+            World.money -= System.Math.Round(World.count.getImprovePrice1() * World.k);
             ++World.count.Up1;
             World.count.SaveUp();
         }
         else if (number == 2)
         {
-            World.money -= System.Convert.ToInt64(World.count.getImprovePrice2() * World.k);
+            World.money -= System.Math.Round(World.count.getImprovePrice2() * World.k);
             ++World.count.Up2;
             World.count.SaveUp();
         }
         else if (number == 3)
         {
-            World.money -= System.Convert.ToInt64(World.count.getImprovePrice3() * World.k);
+            World.money -= System.Math.Round(World.count.getImprovePrice3() * World.k);
             ++World.count.Up3;
             World.count.SaveUp();
             // Up3 affects durations, so vehicle timings are recalculated straight after the level
@@ -198,14 +198,14 @@ public class AppLovinListener : MonoBehaviour
         }
         else if (number == 4)
         {
-            World.money -= System.Convert.ToInt64(World.count.getImprovePrice4() * World.k);
+            World.money -= System.Math.Round(World.count.getImprovePrice4() * World.k);
             ++World.count.Up4;
             World.count.SaveUp();
 
         }
         else if (number == 5)
         {
-            World.money -= System.Convert.ToInt64(World.count.getImprovePrice5() * World.k);
+            World.money -= System.Math.Round(World.count.getImprovePrice5() * World.k);
             ++World.count.Up5;
             World.count.SaveUp();
 

@@ -40,7 +40,7 @@ public class Building : MonoBehaviour
 		price5.text = count.pricetxt(count.getBuildPrice5());
 
 		// The ad column shows the price scaled by k; here the product is passed straight to
-		// pricetxt, while the click handlers convert it with ToInt64 first, so the two displays
+		// pricetxt, while the click handlers round it with Math.Round first, so the two displays
 		// can differ when the product has a fraction.
 		ad1.text = count.pricetxt(count.getBuildPrice1() * k);
 		ad2.text = count.pricetxt(count.getBuildPrice2() * k);
@@ -140,7 +140,7 @@ public class Building : MonoBehaviour
 					// Price is read again after the increment, so the label shows the price of the
 					// next building.
 					price1.text = count.pricetxt(count.getBuildPrice1());
-					ad1.text = count.pricetxt(System.Convert.ToInt64(count.getBuildPrice1()*k));
+					ad1.text = count.pricetxt(System.Math.Round(count.getBuildPrice1()*k));
 					// Other listeners on the Builds object are updated after the new count is
 					// saved.
 					GameObject.Find("Builds").GetComponent<BuildingUpdate>().sec();
@@ -177,7 +177,7 @@ public class Building : MonoBehaviour
                     count.SaveBuild();
 					t2.text = System.Convert.ToString(count.Build2);
 					price2.text = count.pricetxt(count.getBuildPrice2());
-					ad2.text = count.pricetxt(System.Convert.ToInt64(count.getBuildPrice2()*k));
+					ad2.text = count.pricetxt(System.Math.Round(count.getBuildPrice2()*k));
 					GameObject.Find("Builds").GetComponent<BuildingUpdate>().sec();
 				}
                 break;
@@ -205,7 +205,7 @@ public class Building : MonoBehaviour
                     count.SaveBuild();
 					t3.text = System.Convert.ToString(count.Build3);
 					price3.text = count.pricetxt(count.getBuildPrice3());
-					ad3.text = count.pricetxt(System.Convert.ToInt64(count.getBuildPrice3() * k));
+					ad3.text = count.pricetxt(System.Math.Round(count.getBuildPrice3() * k));
 					GameObject.Find("Builds").GetComponent<BuildingUpdate>().sec();
 				}
 				break;
@@ -233,7 +233,7 @@ public class Building : MonoBehaviour
                     count.SaveBuild();
 					t4.text = System.Convert.ToString(count.Build4);
 					price4.text = count.pricetxt(count.getBuildPrice4());
-					ad4.text = count.pricetxt(System.Convert.ToInt64(count.getBuildPrice4() * k));
+					ad4.text = count.pricetxt(System.Math.Round(count.getBuildPrice4() * k));
 					GameObject.Find("Builds").GetComponent<BuildingUpdate>().sec();
 				}
 				break;
@@ -262,7 +262,7 @@ public class Building : MonoBehaviour
                     count.SaveBuild();
 					t5.text = System.Convert.ToString(count.Build5);
 					price5.text = count.pricetxt(count.getBuildPrice5());
-					ad5.text = count.pricetxt(System.Convert.ToInt64(count.getBuildPrice5() * k));
+					ad5.text = count.pricetxt(System.Math.Round(count.getBuildPrice5() * k));
 					GameObject.Find("Builds").GetComponent<BuildingUpdate>().sec();
 				}
 				break;

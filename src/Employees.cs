@@ -76,7 +76,7 @@ public class Employees : MonoBehaviour
 					t2.text=System.Convert.ToString(World.skill2);
 					price2.text = World.count.pricetxt (World.getEmpPrice2());
 					// The ad price is rounded to a whole number here, unlike in updateInfo.
-					ad2.text = World.count.pricetxt(System.Convert.ToInt64(World.getEmpPrice2()*World.k));
+					ad2.text = World.count.pricetxt(System.Math.Round(World.getEmpPrice2()*World.k));
 					// Redraw the active or inactive button sprites for the new balance.
 					GameObject.Find ("ScrollEmp").GetComponent<EmployeesUpdate> ().sec ();
 					if (World.skill2 >= 20){
@@ -113,7 +113,7 @@ public class Employees : MonoBehaviour
 						PlayerPrefs.Save ();
 						t3.text=System.Convert.ToString(World.skill3);
 						price3.text = World.count.pricetxt (World.getEmpPrice3());
-						ad3.text = World.count.pricetxt(System.Convert.ToInt64(World.getEmpPrice3()*World.k));
+						ad3.text = World.count.pricetxt(System.Math.Round(World.getEmpPrice3()*World.k));
 						GameObject.Find ("ScrollEmp").GetComponent<EmployeesUpdate> ().sec ();
 					}
 					break;
@@ -137,7 +137,7 @@ public class Employees : MonoBehaviour
 						PlayerPrefs.Save ();
 						t4.text=System.Convert.ToString(World.skill4);
 						price4.text = World.count.pricetxt (World.getEmpPrice4());
-						ad4.text = World.count.pricetxt(System.Convert.ToInt64(World.getEmpPrice4()*World.k));
+						ad4.text = World.count.pricetxt(System.Math.Round(World.getEmpPrice4()*World.k));
 						GameObject.Find ("ScrollEmp").GetComponent<EmployeesUpdate> ().sec ();
 						if (World.skill4 >= 20){
 							t4.text = "MAX";
@@ -171,7 +171,7 @@ public class Employees : MonoBehaviour
 						GameObject.Find ("Camera").GetComponent<TransportController> ().ChangeDuration ();
 						t6.text=System.Convert.ToString(World.skill6);
 						price6.text = World.count.pricetxt (World.getEmpPrice6());
-						ad6.text = World.count.pricetxt(System.Convert.ToInt64(World.getEmpPrice6()*World.k));
+						ad6.text = World.count.pricetxt(System.Math.Round(World.getEmpPrice6()*World.k));
 						GameObject.Find ("ScrollEmp").GetComponent<EmployeesUpdate> ().sec ();
 					}
 					break;

@@ -292,10 +292,10 @@ public class Improve : MonoBehaviour
                     World.count.SaveUp();
                     t1.text = Convert.ToString(World.count.Up1);
                     price1.text = World.count.pricetxt(World.count.getImprovePrice1());
-                    // Convert.ToInt64 turns the ad price into a whole number before formatting. If
+                    // Math.Round turns the ad price into a whole number before formatting. If
                     // the product is floating-point, it is rounded to the nearest integer rather
                     // than cut off.
-                    ad1.text = World.count.pricetxt(Convert.ToInt64 (World.count.getImprovePrice1() * World.k));
+                    ad1.text = World.count.pricetxt(Math.Round(World.count.getImprovePrice1() * World.k));
                     // This asks the ImproveUpdate component on the "Improve" object to recompute
                     // after a level changes. GameObject.Find only sees active objects, so the
                     // screen must be active when a button is pressed.
@@ -336,7 +336,7 @@ public class Improve : MonoBehaviour
                     World.count.SaveUp();
                     t2.text = Convert.ToString(World.count.Up2);
                     price2.text = World.count.pricetxt(World.count.getImprovePrice2());
-                    ad2.text = World.count.pricetxt(Convert.ToInt64 (World.count.getImprovePrice2() * World.k));
+                    ad2.text = World.count.pricetxt(Math.Round(World.count.getImprovePrice2() * World.k));
                     GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
                 }
             }
@@ -372,7 +372,7 @@ public class Improve : MonoBehaviour
                     World.count.SaveUp();
                     t3.text = Convert.ToString(World.count.Up3);
                     price3.text = World.count.pricetxt(World.count.getImprovePrice3());
-                    ad3.text = World.count.pricetxt(Convert.ToInt64 (World.count.getImprovePrice3() * World.k));
+                    ad3.text = World.count.pricetxt(Math.Round(World.count.getImprovePrice3() * World.k));
                     GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
                     // Upgrade 3 also changes a duration elsewhere through ChangeDuration, so it is
                     // called after the level has gone up.
@@ -418,7 +418,7 @@ public class Improve : MonoBehaviour
                     World.count.SaveUp();
                     t4.text = Convert.ToString(World.count.Up4);
                     price4.text = World.count.pricetxt(World.count.getImprovePrice4());
-                    ad4.text = World.count.pricetxt(Convert.ToInt64 (World.count.getImprovePrice4() * World.k));
+                    ad4.text = World.count.pricetxt(Math.Round(World.count.getImprovePrice4() * World.k));
                     GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
                     // Reaching level 20 here hides both the buy and ad buttons for upgrade 4 at
                     // once, matching what updateInfo shows.
@@ -488,7 +488,7 @@ public class Improve : MonoBehaviour
                     World.count.SaveUp();
                     t5.text = Convert.ToString(World.count.Up5);
                     price5.text = World.count.pricetxt(World.count.getImprovePrice5());
-                    ad5.text = World.count.pricetxt(Convert.ToInt64 (World.count.getImprovePrice5() * World.k));
+                    ad5.text = World.count.pricetxt(Math.Round(World.count.getImprovePrice5() * World.k));
                     GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
                     // Upgrade 5 hides its buttons the same way once level 20 is reached.
                     if (World.count.Up5 >= 20)

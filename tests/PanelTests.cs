@@ -46,6 +46,16 @@ public class PanelTests
     }
 
     [Fact]
+    public void ImprovementBoughtToItsCapShowsMaxAtOnce()
+    {
+        // The next level's ad price (200000 * 5^20 * 0.7) is past long's range.
+        var game = Game.Returning(4e18).With("ArgentinaUp3", 19);
+        var output = game.Play("tap Mapbut", "tap Argentina", "tap Transport/ImageT/butimpr", "wait 1", "tap BuildBuy3", "show");
+        Assert.Contains("Improve/" + Row + "3/BuildLvl3: MAX", output.Shows[1]);
+        Assert.Equal("20", game.Saved("ArgentinaUp3"));
+    }
+
+    [Fact]
     public void VehicleUpgradesOfTheSelectedLineSpeedItUp()
     {
         var game = Game.Returning(1000000).With("ArgentinaTaxiLvl", 1);
