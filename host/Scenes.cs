@@ -85,7 +85,7 @@ namespace Host
 
             var Skills = Make("Skills", null, false, "Skills");
             var scrollSkills = Make("ScrollSkills", Skills);
-            Labels(scrollSkills, "SkillBoost1", "Employ1", "SkillsNav1");
+            Labels(scrollSkills, "Employ1", "SkillsNav1");
             var skillBars = new List<GameObject> { scrollSkills };
             for (var i = 1; i <= 5; i++)
             {

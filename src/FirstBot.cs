@@ -54,6 +54,7 @@ public class FirstBot : MonoBehaviour
                 break;
             case "Buybut":
                 first.Buy.SetActive(!first.Buy.activeSelf);
+                if (first.Buy.activeSelf) GameObject.Find("EmpBuy1").GetComponent<Buy>().upd();
                 break;
             case "AdOk":
                 windowAd.SetActive(false);

@@ -62,13 +62,15 @@ public class StaffTests
     [Fact]
     public void TheShopOpensFromTheMainScreenAndTheUnpaidStoreGrantsNothing()
     {
-        var output = Game.Returning(1000).Play("tap Buybut", "show", "tap ImageBuy/EmpBuy1", "tap ImageBuy/EmpBuy3", "show", "tap Buybut", "show");
+        var output = Game.Returning(11000).Play("tap Buybut", "show", "tap ImageBuy/EmpBuy1", "tap ImageBuy/EmpBuy3", "show", "tap Buybut", "show",
+            "tap Mapbut", "tap Argentina", "tap Item1/Bot/Buy", "tap buthome", "tap buthome", "tap Buybut", "show");
         var shows = output.Shows;
         Assert.Contains("ImageBuy/EmpBoost1: You'll get: \\n1.000$", shows[1]);
         Assert.Contains("ImageBuy/EmpPriceBuy3: 1.99$", shows[1]);
         Assert.True(output.Has("Purchase of money_case failed: the store answered unpaid"));
-        Assert.Equal(new double[] { 1000, 1000, 1000 }, output.Money);
+        Assert.Equal(new double[] { 11000, 11000, 11000 }, output.Money[..3]);
         Assert.Contains("ImageBuy/EmpPriceBuy3: 1.99$", shows[2]);
         Assert.DoesNotContain("ImageBuy/", shows[3]);
+        Assert.Contains("ImageBuy/EmpBoost1: You'll get: \\n1.794.750$", shows[4]);
     }
 }
