@@ -51,9 +51,11 @@ public class First : MonoBehaviour
             }
         }
         SA.SetActive(false);
-        // If the key is missing or cannot be parsed, TryParse leaves money at 0. Start then treats
-        // the missing key as a first launch.
-        double.TryParse(PlayerPrefs.GetString("money"), out World.money);
+        // The money is saved in the invariant culture, so a change of the device's locale keeps it;
+        // a save written in the device's own culture is still read. If the key is missing, money
+        // stays at 0 and Start treats the missing key as a first launch.
+        if (!double.TryParse(PlayerPrefs.GetString("money"), NumberStyles.Float, CultureInfo.InvariantCulture, out World.money))
+            double.TryParse(PlayerPrefs.GetString("money"), out World.money);
         PlusSkills();
         mathSkills();
         GameObject.Find("txt1").GetComponent<Text>().text = World.Taxi().ToString();
@@ -152,6 +154,8 @@ public class First : MonoBehaviour
     /// </summary>
     IEnumerator sec()
     {
+        // The clock hour whose wage is settled; the hourly charge below waits for the next one.
+        World.hour = DateTime.Now.Hour;
         while (true)
         {
             // "firstyear" stays 0 until the first pass saves a timestamp. Before that there is no
@@ -192,16 +196,15 @@ public class First : MonoBehaviour
                 {
                     World.money += c.GetIPS();
                 }
-                // The hourly wage is charged only when a pass lands exactly on second 0 of minute
-                // 0. Passes are about one second apart, so at most one pass matches each hour.
-                if (DateTime.Now.Minute == 0)
+                // The hourly wage is charged on the first pass in a new clock hour, as passes drift
+                // and may skip second 0. World.hour is shared with World.Salary, so an hour that
+                // the time-away catch-up has charged is not charged again.
+                if (World.hour != DateTime.Now.Hour)
                 {
-                    if (DateTime.Now.Second == 0)
+                    World.hour = DateTime.Now.Hour;
+                    foreach (var x in World.allopen)
                     {
-                        foreach (var x in World.allopen)
-                        {
-                            World.money -= x.getSalary();
-                        }
+                        World.money -= x.getSalary();
                     }
                 }
 
@@ -212,7 +215,7 @@ public class First : MonoBehaviour
             PlayerPrefs.SetInt("s3now", World.s3.now);
             PlayerPrefs.SetInt("s4now", World.s4.now);
             PlayerPrefs.SetInt("s5now", World.s5.now);
-            PlayerPrefs.SetString("money", World.money.ToString());
+            PlayerPrefs.SetString("money", World.money.ToString(CultureInfo.InvariantCulture));
             if (World.buysale == 1)
             {
                 // A negative remaining span means the boost has ended. The flag is cleared and
@@ -364,8 +367,9 @@ public class First : MonoBehaviour
 
     /// <summary>
     /// Typewriter effect. The first i characters sit inside the leading &lt;color=black&gt; tag,
-    /// which "&lt;/color&gt;" closes. The rest is still present in the Text's own color, so the
-    /// line layout does not shift while the text is revealed.
+    /// which "&lt;/color&gt;" closes; i starts after the tag, so the tag is never cut. The rest is
+    /// still present in the Text's own color, so the line layout does not shift while the text is
+    /// revealed.
     /// </summary>
     public IEnumerator Helptxt()
     {
@@ -379,7 +383,7 @@ public class First : MonoBehaviour
         }
 
         // One character every 0.03 s. The Text is written only while the Help panel is shown.
-        for (int i = 1; i < ht.Length + 1; i++)
+        for (int i = ht.IndexOf('>') + 1; i < ht.Length + 1; i++)
         {
             yield return new WaitForSeconds(0.03f);
             string s2 = ht.Substring(0, i);
@@ -401,7 +405,7 @@ public class First : MonoBehaviour
         {
             ht = "<color=black>Нажмите на любую страну и подтвердите действие, затем нажмите на эту страну еще раз.";
         }
-        for (int i = 1; i < ht.Length + 1; i++)
+        for (int i = ht.IndexOf('>') + 1; i < ht.Length + 1; i++)
         {
             yield return new WaitForSeconds(0.03f);
             string s2 = ht.Substring(0, i);

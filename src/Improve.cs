@@ -378,12 +378,14 @@ public class Improve : MonoBehaviour
                     // called after the level has gone up.
                     World.count.ChangeDuration();
                     // At level 20 the text labels are overwritten with "MAX" and blanks, replacing
-                    // the values just written above.
+                    // the values just written above, and both buttons are hidden as updateInfo does.
                     if (World.count.Up3 >= 20)
                     {
                         t3.text = "MAX";
                         price3.text = "";
                         ad3.text = "";
+                        GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                        GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildAd3").GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
                     }
                 }
             }

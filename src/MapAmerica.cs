@@ -246,7 +246,8 @@ public class MapAmerica : MonoBehaviour
 
 	/// <summary>
 	/// Typewriter effect: every 0.03 s one more character moves before the closing tag, so the rest
-	/// stays hidden inside the colour tag while the full text keeps its layout.
+	/// stays hidden inside the colour tag while the full text keeps its layout. It starts after the
+	/// opening tag, so the tag is never cut.
 	/// </summary>
 	System.Collections.IEnumerator HTr()
 	{
@@ -260,7 +261,7 @@ public class MapAmerica : MonoBehaviour
 		}
 
 		// Runs until i equals the text length, when the whole string is shown and str5 is empty.
-		for (int i = 1; i < txtTr.Length + 1; ++i)
+		for (int i = txtTr.IndexOf('>') + 1; i < txtTr.Length + 1; ++i)
 		{
 			yield return new WaitForSeconds(0.03f);
 			string str = txtTr.Substring(0, i);

@@ -225,8 +225,7 @@ public class Navigate : MonoBehaviour
         World.nav = 0;
     }
     /// <summary>
-    /// Mirror of right, sliding from x = 4 to 0, but it moves only the first object found with each
-    /// tag.
+    /// Mirror of right, sliding from x = 4 to 0.
     /// </summary>
     IEnumerator left(GameObject a, GameObject b)
     {
@@ -244,16 +243,25 @@ public class Navigate : MonoBehaviour
         {
             ImageT.SetActive(true);
         }
-        GameObject ma = GameObject.FindGameObjectWithTag(a.name);
-        GameObject mb = GameObject.FindGameObjectWithTag(b.name);
-        print(mb.GetComponent<RectTransform>().position);
+        GameObject[] ma = GameObject.FindGameObjectsWithTag(a.name);
+        GameObject[] mb = GameObject.FindGameObjectsWithTag(b.name);
+        print(mb[0].GetComponent<RectTransform>().position);
         yield return new WaitForSeconds(0.01f);
-        mb.GetComponent<RectTransform>().position = new Vector3(4, mb.GetComponent<RectTransform>().position.y, mb.GetComponent<RectTransform>().position.z);
-        print(mb.GetComponent<RectTransform>().position);
+        foreach (GameObject bi in mb)
+        {
+            bi.GetComponent<RectTransform>().position = new Vector3(4, bi.GetComponent<RectTransform>().position.y, bi.GetComponent<RectTransform>().position.z);
+        }
+        print(mb[0].GetComponent<RectTransform>().position);
         for (int i = 0; i < 16; i += 1)
         {
-            ma.GetComponent<RectTransform>().position = new Vector3(ma.GetComponent<RectTransform>().position.x - 0.25f, ma.GetComponent<RectTransform>().position.y, ma.GetComponent<RectTransform>().position.z);
-            mb.GetComponent<RectTransform>().position = new Vector3(mb.GetComponent<RectTransform>().position.x - 0.25f, mb.GetComponent<RectTransform>().position.y, mb.GetComponent<RectTransform>().position.z);
+            foreach (GameObject ai in ma)
+            {
+                ai.GetComponent<RectTransform>().position = new Vector3(ai.GetComponent<RectTransform>().position.x - 0.25f, ai.GetComponent<RectTransform>().position.y, ai.GetComponent<RectTransform>().position.z);
+            }
+            foreach (GameObject bi in mb)
+            {
+                bi.GetComponent<RectTransform>().position = new Vector3(bi.GetComponent<RectTransform>().position.x - 0.25f, bi.GetComponent<RectTransform>().position.y, bi.GetComponent<RectTransform>().position.z);
+            }
             yield return new WaitForSeconds(0.015f);
         }
         a.SetActive(false);

@@ -165,8 +165,8 @@ public class Transport : MonoBehaviour
     /// <summary>
     /// Typewriter effect: every 0.03 s the visible prefix grows by one character, and the rest of
     /// the text stays in the string but is hidden after the closing colour tag, so the layout does
-    /// not reflow. For example, with a 90-character text the reveal takes about 2.7 s, followed by
-    /// a 3 s pause.
+    /// not reflow. The prefix starts with the whole opening colour tag, so the tag is never cut. For
+    /// example, 90 characters after the tag take about 2.7 s to reveal, followed by a 3 s pause.
     /// </summary>
     IEnumerator HTrAfter()
     {
@@ -177,7 +177,7 @@ public class Transport : MonoBehaviour
         string ht = "<color=black>Good. In the next tabs, you can improve the buildings and train the staff. \nGood luck...";
         if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian || Application.systemLanguage == SystemLanguage.Ukrainian)
             ht = "<color=black>Отлично. Еще в соседних вкладках ты можешь улучшать здания и обучать персонал. \nУдачи...";
-        for (var i = 1; i < ht.Length + 1; ++i)
+        for (var i = ht.IndexOf('>') + 1; i < ht.Length + 1; ++i)
         {
             yield return new WaitForSeconds(0.03f);
             string her1 = ht.Substring(0, i);

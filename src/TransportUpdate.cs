@@ -210,11 +210,12 @@ public class TransportUpdate : MonoBehaviour
         {
             if (RequiredBuild[number] > 0 || number == 0)
             {
-               // In the Old layout the employee text is set only for the Russian-family languages;
-               // for other languages it keeps whatever the scene had.
+               // In the Old layout the English labels are written first, including the employee
+               // text that the locked branch blanks, and then replaced for the Russian-family languages.
                Transports[number].transform.Find("lvl" + (number + 1)).GetComponent<Text>().text = World.count.Transports[number].Lvl.ToString();
                 Transports[number].transform.Find("price" + (number + 1)).GetComponent<Text>().text = "price:  " + ConvertHelper.GetStringMoney(World.count.Transports[number].GetPrice());
                 Transports[number].transform.Find("revenue" + (number + 1)).GetComponent<Text>().text = "revenue/s:  " + ConvertHelper.GetStringMoney(World.count.Transports[number].GetIncome());
+                Transports[number].transform.Find("employ" + (number + 1)).GetComponent<Text>().text = "employees:  " + World.count.Transports[number].GetEmployees();
                 if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian || Application.systemLanguage == SystemLanguage.Ukrainian)
                 {
                     Transports[number].transform.Find("price" + (number + 1)).GetComponent<Text>().text = "цена:  " + ConvertHelper.GetStringMoney(World.count.Transports[number].GetPrice());

@@ -15,6 +15,8 @@ sealed class Game
     readonly string folder = Directory.CreateTempSubdirectory("tycoon").FullName;
     public string Prefs => Path.Combine(folder, "prefs.json");
     public string RemoteConfig;
+    /// <summary>The device's locale, such as "ru_RU.UTF-8"; the machine's own when null.</summary>
+    public string Locale;
 
     /// <summary>A save as the game writes it: ints, and strings such as "money" and "cv".</summary>
     public Game(object save = null)
@@ -43,6 +45,7 @@ sealed class Game
             RedirectStandardOutput = true,
         };
         start.Environment["PLAYERPREFS_FILE"] = Prefs;
+        if (Locale != null) start.Environment["LC_ALL"] = Locale;
         start.Environment["REMOTE_CONFIG_FILE"] = RemoteConfig == null ? "" : Path.Combine(folder, "remote.json");
         if (RemoteConfig != null) File.WriteAllText(Path.Combine(folder, "remote.json"), JsonSerializer.Serialize(new { TransportWindow = RemoteConfig }));
         using var host = Process.Start(start);

@@ -19,5 +19,12 @@ public class SaveTests
         Assert.Contains("Item1/Bot/Lvl: number:1", shows[2]);
         Assert.Contains("Plus/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 1", shows[3]);
         Assert.Contains("Builds/Scroll View/Viewport/ContentNA/Build1/BuildLvl1: 1", shows[4]);
+
+        // The money survives a change of the device's locale, both ways.
+        var moved = Game.Returning(1234.5);
+        moved.Locale = "ru_RU.UTF-8";
+        Assert.Equal(1234.5, moved.Play("wait 1.2", "show").Money[0]);
+        moved.Locale = "en_US.UTF-8";
+        Assert.Equal(1234.5, moved.Play("show").Money[0]);
     }
 }
