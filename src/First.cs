@@ -373,9 +373,9 @@ public class First : MonoBehaviour
     /// </summary>
     public IEnumerator Helptxt()
     {
-        string s = "";
-        string razdel = "</color>";
-        string ostatok = "";
+        string typed = "";
+        string closeTag = "</color>";
+        string rest = "";
         string ht = " <color=black>First, go to the map. There you will be able to open new countries, buy transport and buildings, and improve employees in the chosen country.";
         if (IsRussianSpeaking())
         {
@@ -386,20 +386,20 @@ public class First : MonoBehaviour
         for (int i = ht.IndexOf('>') + 1; i < ht.Length + 1; i++)
         {
             yield return new WaitForSeconds(0.03f);
-            string s2 = ht.Substring(0, i);
-            ostatok = ht.Substring(i);
-            s = s2 + razdel + ostatok;
+            string visible = ht.Substring(0, i);
+            rest = ht.Substring(i);
+            typed = visible + closeTag + rest;
             if (GameObject.Find("Camera").GetComponent<First>().Help.activeInHierarchy)
             {
-                GameObject.Find("Helptxt").GetComponent<Text>().text = s;
+                GameObject.Find("Helptxt").GetComponent<Text>().text = typed;
             }
         }
     }
     IEnumerator HMap()
     {
-        string s = "";
-        string razdel = "</color>";
-        string ostatok = "";
+        string typed = "";
+        string closeTag = "</color>";
+        string rest = "";
         string ht = "<color=black>Click on any country and confirm the action, then click on this country again.";
         if (IsRussianSpeaking())
         {
@@ -408,12 +408,12 @@ public class First : MonoBehaviour
         for (int i = ht.IndexOf('>') + 1; i < ht.Length + 1; i++)
         {
             yield return new WaitForSeconds(0.03f);
-            string s2 = ht.Substring(0, i);
-            ostatok = ht.Substring(i);
-            s = s2 + razdel + ostatok;
+            string visible = ht.Substring(0, i);
+            rest = ht.Substring(i);
+            typed = visible + closeTag + rest;
             if (GameObject.Find("Camera").GetComponent<First>().HelpMap.activeInHierarchy)
             {
-                GameObject.Find("HelptxtMap").GetComponent<Text>().text = s;
+                GameObject.Find("HelptxtMap").GetComponent<Text>().text = typed;
             }
         }
     }

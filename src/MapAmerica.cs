@@ -251,7 +251,7 @@ public class MapAmerica : MonoBehaviour
 	/// </summary>
 	System.Collections.IEnumerator HTr()
 	{
-		string txt1 = "", str4 = "</color>", str5 = "";
+		string typed = "", closeTag = "</color>", rest = "";
 		string txtTr = "<color=black>Now it's time to buy your first tram.";
 		if (Application.systemLanguage == SystemLanguage.Russian ||
 			Application.systemLanguage == SystemLanguage.Ukrainian ||
@@ -260,17 +260,17 @@ public class MapAmerica : MonoBehaviour
 			txtTr = "<color=black>Теперь пришло время купить свой первый трамвай.";
 		}
 
-		// Runs until i equals the text length, when the whole string is shown and str5 is empty.
+		// Runs until i equals the text length, when the whole string is shown and rest is empty.
 		for (int i = txtTr.IndexOf('>') + 1; i < txtTr.Length + 1; ++i)
 		{
 			yield return new WaitForSeconds(0.03f);
-			string str = txtTr.Substring(0, i);
-			str5 = txtTr.Substring(i);
-			txt1 = str + str4 + str5;
+			string visible = txtTr.Substring(0, i);
+			rest = txtTr.Substring(i);
+			typed = visible + closeTag + rest;
 			// The coroutine keeps going if the help is closed, but stops writing to it.
 			if (GameObject.Find("Camera").GetComponent<First>().HelpTr.activeInHierarchy)
 			{
-				GameObject.Find("HelptxtTr").GetComponent<Text>().text = txt1;
+				GameObject.Find("HelptxtTr").GetComponent<Text>().text = typed;
 			}
 		}
 	}

@@ -170,9 +170,9 @@ public class Transport : MonoBehaviour
     /// </summary>
     IEnumerator HTrAfter()
     {
-        string her = "";
-        string her2 = "</color>";
-        string her3 = "";
+        string typed = "";
+        string closeTag = "</color>";
+        string rest = "";
         GameObject.Find("HelptxtTr").GetComponent<UnityEngine.UI.Text>().text = " ";
         string ht = "<color=black>Good. In the next tabs, you can improve the buildings and train the staff. \nGood luck...";
         if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian || Application.systemLanguage == SystemLanguage.Ukrainian)
@@ -180,13 +180,13 @@ public class Transport : MonoBehaviour
         for (var i = ht.IndexOf('>') + 1; i < ht.Length + 1; ++i)
         {
             yield return new WaitForSeconds(0.03f);
-            string her1 = ht.Substring(0, i);
-            her3 = ht.Substring(i);
-            her = her1 + her2 + her3;
+            string visible = ht.Substring(0, i);
+            rest = ht.Substring(i);
+            typed = visible + closeTag + rest;
             // The text is written only while the tutorial panel is active, but the loop keeps
             // running, so closing the panel early does not stop the hide or the scroll unlock.
             if (GameObject.Find("Camera").GetComponent<First>().HelpTr.activeInHierarchy)
-                GameObject.Find("HelptxtTr").GetComponent<UnityEngine.UI.Text>().text = her;
+                GameObject.Find("HelptxtTr").GetComponent<UnityEngine.UI.Text>().text = typed;
         }
         yield return new WaitForSeconds(3.0f);
         GameObject.Find("Camera").GetComponent<First>().HelpTr.SetActive(false);
