@@ -272,7 +272,7 @@ public class First : MonoBehaviour
                 }
                 else if (TotalSecondsAfk.TotalSeconds > 0)
                 {
-                    c.now += ((int)TotalSecondsAfk.TotalSeconds);
+                    c.now += (int)TotalSecondsAfk.TotalSeconds;
                 }
             }
             if (Load.TrVersion == TransportVersion.Old)
@@ -283,18 +283,18 @@ public class First : MonoBehaviour
                 }
                 else if (TotalSecondsAfk.TotalSeconds > 0)
                 {
-                    World.money += ((int)TotalSecondsAfk.TotalSeconds) * World.Income();
+                    World.money += (int)TotalSecondsAfk.TotalSeconds * World.Income();
                 }
             }
 
             if (TotalSecondsAfk.TotalSeconds >= 259200)
             {
                 // 72 hours is the salary counterpart of the 259200 s cap.
-                World.money -= (72) * World.Salary();
+                World.money -= 72 * World.Salary();
             }
             else if (TotalSecondsAfk.TotalSeconds > 0)
             {
-                World.money -= (((int)TotalSecondsAfk.TotalHours)) * World.Salary();
+                World.money -= (int)TotalSecondsAfk.TotalHours * World.Salary();
             }
             // The time away is credited now, so the first pass of sec() must not credit it again.
             PlayerPrefs.SetInt("firstyear", 0);
@@ -333,7 +333,7 @@ public class First : MonoBehaviour
         {
             // s1 is handled separately after this loop.
             GameObject.Find(x.Name + "txt").GetComponent<Text>().text = pricetxt((long)x.now) + "/" + pricetxt((long)x.getUp());
-            GameObject.Find(x.Name + "prog").GetComponent<Image>().fillAmount = (float)x.now / (float)x.getUp();
+            GameObject.Find(x.Name + "prog").GetComponent<Image>().fillAmount = (float)x.now / x.getUp();
             GameObject.Find(x.Name + "lvl").GetComponent<Text>().text = x.lvl.ToString();
             // At max level the progress text and bar are hidden and "MAX" is shown instead.
             if (x.lvl == x.max)
@@ -346,7 +346,7 @@ public class First : MonoBehaviour
             }
         }
         GameObject.Find(World.s1.Name + "txt").GetComponent<Text>().text = pricetxt((long)World.s1.now) + "/" + pricetxt((long)World.s1.getUp());
-        GameObject.Find(World.s1.Name + "prog").GetComponent<Image>().fillAmount = (float)World.s1.now / (float)World.s1.getUp();
+        GameObject.Find(World.s1.Name + "prog").GetComponent<Image>().fillAmount = (float)World.s1.now / World.s1.getUp();
         GameObject.Find(World.s1.Name + "lvl").GetComponent<Text>().text = World.s1.lvl.ToString();
     }
 
@@ -435,9 +435,9 @@ public class First : MonoBehaviour
         if (x >= 1000 && x < 1000000)
         {
             // Thousands [k]
-            float tho = x / 1000.0f;
+            float thousands = x / 1000.0f;
             // The en-US culture fixes the decimal point as "." whatever the device locale is.
-            return tho.ToString("#.#", CultureInfo.CreateSpecificCulture("en-US")) + "K";
+            return thousands.ToString("#.#", CultureInfo.CreateSpecificCulture("en-US")) + "K";
         }
         else if (x >= 1000000 && x < 1000000000)
         {
@@ -459,13 +459,13 @@ public class First : MonoBehaviour
         }
         else if (x >= 1000000000000000 && x < 1000000000000000000)
         {
-            float trillions = x / 1000000000000000.0f;
-            return trillions.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "q";
+            float quadrillions = x / 1000000000000000.0f;
+            return quadrillions.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "q";
         }
         else if (x >= 1000000000000000000)
         {
-            float trillions = x / 1000000000000000000.0f;
-            return trillions.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "Q";
+            float quintillions = x / 1000000000000000000.0f;
+            return quintillions.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "Q";
         }
         else
         {
