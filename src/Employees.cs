@@ -59,8 +59,7 @@ public class Employees : MonoBehaviour
 	/// </summary>
 	void OnMouseUpAsButton ()
 	{
-			string s=gameObject.name;
-			switch (s) {
+			switch (gameObject.name) {
 			case "EmpBuy2":
 				// The cap is checked here as well so a transparent button still cannot be bought
 				// past 20.

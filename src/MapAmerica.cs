@@ -1,4 +1,3 @@
-using System;
 using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.UI;
@@ -203,8 +202,8 @@ public class MapAmerica : MonoBehaviour
 			window.SetActive(true);
 			// The Yes sprite only signals affordability; the purchase handler checks the money
 			// again.
-			GameObject.Find("PriceCountry").GetComponent<Text>().text = Convert.ToString(World.count.pricetxt(World.count.getPrice()));
-			GameObject.Find("NameCountry").GetComponent<Text>().text = Convert.ToString(World.count.Name);
+			GameObject.Find("PriceCountry").GetComponent<Text>().text = World.count.pricetxt(World.count.getPrice());
+			GameObject.Find("NameCountry").GetComponent<Text>().text = World.count.Name;
 			if (World.money >= World.count.getPrice())
 			{
 				GameObject.Find("Yes").GetComponent<Image>().sprite = YesActive;

@@ -81,8 +81,7 @@ public class Plus : MonoBehaviour
     /// </summary>
     private void OnMouseUpAsButton()
     {
-        string name = gameObject.name;
-        switch (name)
+        switch (gameObject.name)
         {
             case "BuildBuy1":
                 // The price is taken again after the check. This works only while getPlusPrice

@@ -21,8 +21,7 @@ public class Transport : MonoBehaviour
     /// </summary>
     private void OnMouseUpAsButton()
     {
-        string s = gameObject.name;
-        switch (s)
+        switch (gameObject.name)
         {
             case "transbuy1":
                 // Taxi needs no station, so money is its only condition; the other purchases also
