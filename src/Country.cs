@@ -120,7 +120,7 @@ public class Country
     {
         a -= 1;
         // Slot 1 counts 1% and slot 4 counts 2%. Example: 3 and 2 give (3+4)/100 = 0.07.
-        return ((pluses[5 * a + 1] + pluses[5 * a + 4] * 2)) / 100.0f;
+        return (pluses[5 * a + 1] + pluses[5 * a + 4] * 2) / 100.0f;
 
     }
     public double getSalary()
@@ -263,23 +263,23 @@ public class Country
         }
         else if (x >= 1000000 && x < 1000000000)
         {
-            return x / (100000) * 100000;
+            return x / 100000 * 100000;
         }
         else if (x >= 1000000000 && x < 1000000000000)
         {
-            return x / (100000000) * 100000000;
+            return x / 100000000 * 100000000;
         }
         else if (x >= 1000000000000 && x < 1000000000000000)
         {
-            return x / (100000000000)*100000000000;
+            return x / 100000000000 * 100000000000;
         }
         else if (x >= 1000000000000000 && x < 1000000000000000000)
         {
-            return x / (100000000000000) * 100000000000000;
+            return x / 100000000000000 * 100000000000000;
         }
         else if (x >= 1000000000000000000)
         {
-            return x / (100000000000000000)*100000000000000000;
+            return x / 100000000000000000 * 100000000000000000;
         }
         else return x;
     }

@@ -8,23 +8,23 @@ using UnityEngine.UI;
 /// </summary>
 public class Improve : MonoBehaviour
 {
-    public UnityEngine.UI.Text t1;
-    public UnityEngine.UI.Text t2;
-    public UnityEngine.UI.Text t3;
-    public UnityEngine.UI.Text t4;
-    public UnityEngine.UI.Text t5;
+    public Text t1;
+    public Text t2;
+    public Text t3;
+    public Text t4;
+    public Text t5;
 
-    public UnityEngine.UI.Text price1;
+    public Text price1;
 
-    public UnityEngine.UI.Text price2;
-    public UnityEngine.UI.Text price3;
-    public UnityEngine.UI.Text price4;
-    public UnityEngine.UI.Text price5;
-    public UnityEngine.UI.Text ad1;
-    public UnityEngine.UI.Text ad2;
-    public UnityEngine.UI.Text ad3;
-    public UnityEngine.UI.Text ad4;
-    public UnityEngine.UI.Text ad5;
+    public Text price2;
+    public Text price3;
+    public Text price4;
+    public Text price5;
+    public Text ad1;
+    public Text ad2;
+    public Text ad3;
+    public Text ad4;
+    public Text ad5;
     /// <summary>
     /// The labels are filled once when the screen starts. After that they are refreshed by
     /// updateInfo calls and by purchases.
@@ -85,7 +85,7 @@ public class Improve : MonoBehaviour
                 .Find("Build3")
                 .transform
                 .Find("BuildBuy3")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                .GetComponent<Image>().color = new Color(0, 0, 0, 0);
             GameObject
                 .Find("Improve")
                 .transform
@@ -98,7 +98,7 @@ public class Improve : MonoBehaviour
                 .Find("Build3")
                 .transform
                 .Find("BuildAd3")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                .GetComponent<Image>().color = new Color(0, 0, 0, 0);
         }
         else
         {
@@ -116,7 +116,7 @@ public class Improve : MonoBehaviour
                 .Find("Build3")
                 .transform
                 .Find("BuildBuy3")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                .GetComponent<Image>().color = new Color(1, 1, 1, 1);
             GameObject
                 .Find("Improve")
                 .transform
@@ -129,7 +129,7 @@ public class Improve : MonoBehaviour
                 .Find("Build3")
                 .transform
                 .Find("BuildAd3")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                .GetComponent<Image>().color = new Color(1, 1, 1, 1);
         }
 
         if (World.count.Up4 >= 20)
@@ -150,7 +150,7 @@ public class Improve : MonoBehaviour
                 .Find("Build4")
                 .transform
                 .Find("BuildBuy4")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                .GetComponent<Image>().color = new Color(0, 0, 0, 0);
             GameObject
                 .Find("Improve")
                 .transform
@@ -163,7 +163,7 @@ public class Improve : MonoBehaviour
                 .Find("Build4")
                 .transform
                 .Find("BuildAd4")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                .GetComponent<Image>().color = new Color(0, 0, 0, 0);
         }
         else
         {
@@ -179,7 +179,7 @@ public class Improve : MonoBehaviour
                 .Find("Build4")
                 .transform
                 .Find("BuildBuy4")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                .GetComponent<Image>().color = new Color(1, 1, 1, 1);
             GameObject
                 .Find("Improve")
                 .transform
@@ -192,7 +192,7 @@ public class Improve : MonoBehaviour
                 .Find("Build4")
                 .transform
                 .Find("BuildAd4")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                .GetComponent<Image>().color = new Color(1, 1, 1, 1);
         }
 
         if (World.count.Up5 >= 20)
@@ -213,7 +213,7 @@ public class Improve : MonoBehaviour
                 .Find("Build5")
                 .transform
                 .Find("BuildBuy5")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                .GetComponent<Image>().color = new Color(0, 0, 0, 0);
             GameObject
                 .Find("Improve")
                 .transform
@@ -226,7 +226,7 @@ public class Improve : MonoBehaviour
                 .Find("Build5")
                 .transform
                 .Find("BuildAd5")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                .GetComponent<Image>().color = new Color(0, 0, 0, 0);
         }
         else
         {
@@ -242,7 +242,7 @@ public class Improve : MonoBehaviour
                 .Find("Build5")
                 .transform
                 .Find("BuildBuy5")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                .GetComponent<Image>().color = new Color(1, 1, 1, 1);
             GameObject
                 .Find("Improve")
                 .transform
@@ -255,7 +255,7 @@ public class Improve : MonoBehaviour
                 .Find("Build5")
                 .transform
                 .Find("BuildAd5")
-                .GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                .GetComponent<Image>().color = new Color(1, 1, 1, 1);
         }
     }
 
@@ -384,8 +384,8 @@ public class Improve : MonoBehaviour
                         t3.text = "MAX";
                         price3.text = "";
                         ad3.text = "";
-                        GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
-                        GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildAd3").GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                        GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+                        GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().color = new Color(0, 0, 0, 0);
                     }
                 }
             }
@@ -444,7 +444,7 @@ public class Improve : MonoBehaviour
                             .Find("Build4")
                             .transform
                             .Find("BuildBuy4")
-                            .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                            .GetComponent<Image>().color = new Color(0, 0, 0, 0);
                         GameObject
                             .Find("Improve")
                             .transform
@@ -457,7 +457,7 @@ public class Improve : MonoBehaviour
                             .Find("Build4")
                             .transform
                             .Find("BuildAd4")
-                            .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                            .GetComponent<Image>().color = new Color(0, 0, 0, 0);
                     }
                 }
             }
@@ -510,7 +510,7 @@ public class Improve : MonoBehaviour
                             .Find("Build5")
                             .transform
                             .Find("BuildBuy5")
-                            .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                            .GetComponent<Image>().color = new Color(0, 0, 0, 0);
                         GameObject
                             .Find("Improve")
                             .transform
@@ -523,7 +523,7 @@ public class Improve : MonoBehaviour
                             .Find("Build5")
                             .transform
                             .Find("BuildAd5")
-                            .GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 0);
+                            .GetComponent<Image>().color = new Color(0, 0, 0, 0);
                     }
                 }
             }

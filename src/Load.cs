@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class Load : MonoBehaviour {
 
 	public static TransportVersion TrVersion;
-	Firebase.RemoteConfig.ConfigValue cv;
+	ConfigValue cv;
     void Start()
     { 
 		

@@ -172,7 +172,7 @@ public class Transport : MonoBehaviour
         string typed = "";
         string closeTag = "</color>";
         string rest = "";
-        GameObject.Find("HelptxtTr").GetComponent<UnityEngine.UI.Text>().text = " ";
+        GameObject.Find("HelptxtTr").GetComponent<Text>().text = " ";
         string ht = "<color=black>Good. In the next tabs, you can improve the buildings and train the staff. \nGood luck...";
         if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian || Application.systemLanguage == SystemLanguage.Ukrainian)
             ht = "<color=black>Отлично. Еще в соседних вкладках ты можешь улучшать здания и обучать персонал. \nУдачи...";
@@ -185,11 +185,11 @@ public class Transport : MonoBehaviour
             // The text is written only while the tutorial panel is active, but the loop keeps
             // running, so closing the panel early does not stop the hide or the scroll unlock.
             if (GameObject.Find("Camera").GetComponent<First>().HelpTr.activeInHierarchy)
-                GameObject.Find("HelptxtTr").GetComponent<UnityEngine.UI.Text>().text = typed;
+                GameObject.Find("HelptxtTr").GetComponent<Text>().text = typed;
         }
         yield return new WaitForSeconds(3.0f);
         GameObject.Find("Camera").GetComponent<First>().HelpTr.SetActive(false);
-        (GameObject.Find("Transport").transform.Find("Scroll View")).GetComponent<ScrollRect>().vertical = true;
+        GameObject.Find("Transport").transform.Find("Scroll View").GetComponent<ScrollRect>().vertical = true;
     }
 
     /// <summary>

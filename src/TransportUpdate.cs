@@ -128,7 +128,7 @@ public class TransportUpdate : MonoBehaviour
         // objects.
         if (tr.activeInHierarchy)
         {
-            GameObject.Find("MoneyText").GetComponent<UnityEngine.UI.Text>().text = World.getMoney(World.money);
+            GameObject.Find("MoneyText").GetComponent<Text>().text = World.getMoney(World.money);
             
             if (Load.TrVersion == TransportVersion.Old)
             {
@@ -145,14 +145,14 @@ public class TransportUpdate : MonoBehaviour
                 }
             }
 
-            GameObject.Find("Revtxt").GetComponent<UnityEngine.UI.Text>().text = "Revenue/s:  " + World.count.pricetxt(World.count.GetIPS());
-            GameObject.Find("Saltxt").GetComponent<UnityEngine.UI.Text>().text = "Salary/h:  " + World.count.pricetxt(World.count.getSalary());
+            GameObject.Find("Revtxt").GetComponent<Text>().text = "Revenue/s:  " + World.count.pricetxt(World.count.GetIPS());
+            GameObject.Find("Saltxt").GetComponent<Text>().text = "Salary/h:  " + World.count.pricetxt(World.count.getSalary());
             // The English text is always written first and then replaced for the Russian,
             // Belarusian and Ukrainian system languages.
             if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian || Application.systemLanguage == SystemLanguage.Ukrainian)
             {
-                GameObject.Find("Revtxt").GetComponent<UnityEngine.UI.Text>().text = "доход/с:  " + World.count.pricetxt(World.count.GetIPS());
-                GameObject.Find("Saltxt").GetComponent<UnityEngine.UI.Text>().text = "зарплата/ч:  " + World.count.pricetxt(World.count.getSalary());
+                GameObject.Find("Revtxt").GetComponent<Text>().text = "доход/с:  " + World.count.pricetxt(World.count.GetIPS());
+                GameObject.Find("Saltxt").GetComponent<Text>().text = "зарплата/ч:  " + World.count.pricetxt(World.count.getSalary());
             }
         }
 
