@@ -35,7 +35,7 @@ public class AppLovinListener : MonoBehaviour
         {
             if (RewardType == RewardType.Money)
             {
-                MonewReward();
+                MoneyReward();
             }
             if (RewardType == RewardType.Employees)
             {
@@ -66,7 +66,7 @@ public class AppLovinListener : MonoBehaviour
 
     }
 
-    void MonewReward()
+    void MoneyReward()
     {
         var date = GameObject.Find("AdBut").GetComponent<FirstBot>().AdTime;
         World.money += World.Income() * 3600 * (1 + World.skill3 / 50.0f) + 500; //START Adding money from ad
