@@ -137,7 +137,7 @@ public class Country
         }
     }
 
-    public double getPrice() //access to price of vehicle
+    public double getPrice() //price of opening the country
     {
         // A World.Number of 0 prices the vehicle at 0. Otherwise the price grows 1.95 times per
         // step, and each skill4 level takes 2% off.
